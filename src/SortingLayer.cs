@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Contains no logic.
+/// </summary>
+public class SortingLayer : MonoBehaviour {
+	public SortingLayer () {
+	}
+}

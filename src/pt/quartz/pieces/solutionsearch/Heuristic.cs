@@ -1,0 +1,7 @@
+namespace pt.quartz.pieces.solutionsearch
+{
+    public abstract class Heuristic
+    {
+        public abstract float Calcular(GameState gameState);
+    }
+}
