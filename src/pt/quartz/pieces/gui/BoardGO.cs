@@ -7,9 +7,7 @@ using pt.quartz.pieces.actions;
 using pt.quartz.pieces.levels;
 using System; 
 using Action= pt.quartz.pieces.actions.Action;
-using pt.quartz.pieces.audio;
 using pt.quartz.pieces.control;
-using pt.quartz.pieces.tutorial;
 
 
 

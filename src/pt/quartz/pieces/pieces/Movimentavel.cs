@@ -31,6 +31,10 @@ namespace pt.quartz.pieces.pieces
 
 		public virtual Vector Position
 		{
+			get
+			{
+				return position;
+			}
 			set
 			{
 				position = value;

@@ -193,7 +193,7 @@ namespace pt.quartz.pieces.users{
 
 			levelsRemainToUnlock = 0;
 
-			if(GlobalConfigurations.appType == GlobalConfigurations.AppType.PLAY && isPaidGroup){
+			if(GlobalConfigurations.appType == AppType.PLAY && isPaidGroup){
 				return StateGroup.LOCKED_PAID;
 			}
 

@@ -1,0 +1,9 @@
+namespace pt.quartz.pieces.actions
+{
+	public enum ActionType
+	{
+		MOVEMENT,
+		MOVEMENT_GOAL_ARRIVE,
+		DESTRUCTION
+	}
+}

@@ -1,0 +1,9 @@
+namespace pt.quartz.pieces.control
+{
+	public enum AppType
+	{
+		FREE,
+		PAID,
+		PLAY
+	}
+}

@@ -1,0 +1,25 @@
+namespace pt.quartz.pieces.language
+{
+	/// <summary>
+	/// The texts shown through a WordKey; Resources/Words.txt holds each one's words.
+	/// </summary>
+	public enum WordKey
+	{
+		GROUP_LOCKED_PAID,
+		GROUP_LOCKED_PROGRESS,
+		GROUP_UNLOCKED,
+		TUTORIAL_NONE,
+		TUTORIAL_REQUIRED_REACH_GOAL,
+		TUTORIAL_NOT_REQUIRED_REACH_GOAL,
+		TUTORIAL_FORBIDDEN_REACH_GOAL,
+		TUTORIAL_PIECE_FIXED,
+		TUTORIAL_CRUSHER,
+		MORE_HINTS_SEE_ADD,
+		MORE_HINTS_RATE_GAME,
+		MORE_HINTS_SHARE_ON_FACEBOOK,
+		MORE_HINTS_SHARE_ON_TWITTER,
+		SHARE_MESSAGE,
+		RESET_PROGRESS,
+		RESET_PROGRESS_CONFIRM
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace pt.quartz.pieces.language
+{
+	public class WordKeyGO : MonoBehaviour
+	{
+		public WordKey wordKey;
+	}
+}

@@ -1,0 +1,10 @@
+namespace pt.quartz.pieces.motor
+{
+	public enum Direction
+	{
+		UP,
+		RIGHT,
+		DOWN,
+		LEFT
+	}
+}

@@ -1,0 +1,9 @@
+namespace pt.quartz.pieces.users
+{
+	public enum StateLevel
+	{
+		LOCKED,
+		UNLOCKED,
+		PLAYED
+	}
+}

@@ -1,0 +1,10 @@
+namespace pt.quartz.pieces.windows
+{
+	public enum WindowsID
+	{
+		WON,
+		LOST,
+		MORE_HINTS,
+		OPTIONS
+	}
+}
