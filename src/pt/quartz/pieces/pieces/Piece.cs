@@ -150,13 +150,12 @@ namespace pt.quartz.pieces.pieces
 		}
 
 		/// <summary>
-		/// Cycles the type through 0..14, skipping 12. Example: PieceType 11 gives 12, which is
-		/// bumped to 13; PieceType 14 wraps to 0. It always starts from PieceType, not the current
-		/// modified value, so repeated calls give the same result.
+		/// Cycles the type through 0..14, skipping 12, each call starting from the current
+		/// PieceTypeModified. Example: type 11 gives 12, which is bumped to 13; type 14 wraps to 0.
 		/// </summary>
 		public void modifyTypePiece()
 		{
-			this.pieceTypeModified = (PieceType + 1) % 15;
+			this.pieceTypeModified = (PieceTypeModified + 1) % 15;
 			if (pieceTypeModified == 12)
 			{
 				pieceTypeModified++;
