@@ -69,8 +69,7 @@ public class SettingsTests : GameTest
 	{
 		Load(Scenes.MAIN);
 		GameObject go = Inactive("Settings");
-		Texts texts = go.AddComponent<Texts>();
-		texts.textsUI.Add(go.AddComponent<Text>());
+		Scenes.TextOn(go);
 		go.AddComponent<ConfigurationButton>();
 		go.AddComponent<ConfigurationTexts>().type = GlobalConfiguration.ConfigurationType.LANGUAGE;
 		ConfigurationToAction toAction = go.AddComponent<ConfigurationToAction>();

@@ -9,13 +9,6 @@ using Xunit;
 
 public class WidgetsTests : GameTest
 {
-	private static Texts TextsOn(GameObject go)
-	{
-		Texts texts = go.AddComponent<Texts>();
-		texts.textsUI.Add(go.AddComponent<Text>());
-		return texts;
-	}
-
 	[Fact]
 	public void ResetProgressAsksForConfirmationThenResetsAndReloadsTheLevelsScreen()
 	{
@@ -47,7 +40,7 @@ public class WidgetsTests : GameTest
 			GameObject go = new GameObject("Button" + i);
 			go.transform.SetParent(group.transform);
 			go.AddComponent<Button>().image = go.AddComponent<Image>();
-			TextsOn(go);
+			Scenes.TextOn(go);
 			buttons[i] = go.AddComponent<ButtonConfirmation>();
 			buttons[i].texts = go.AddComponent<TextsWordKey>();
 			buttons[i].confirmWordKey = pt.quartz.pieces.language.WordKey.RESET_PROGRESS_CONFIRM;
@@ -68,7 +61,7 @@ public class WidgetsTests : GameTest
 	{
 		GameObject go = Inactive("Pages");
 		TextPages pages = go.AddComponent<TextPages>();
-		pages.texts = TextsOn(go);
+		pages.texts = Scenes.TextOn(go);
 		pages.linesPerPage = 2;
 		pages.textAsset = new TextAsset("1\n2\n3\n4\n5");
 		go.SetActive(true);
