@@ -225,11 +225,6 @@ namespace UnityEngine
 			float f = maxDistanceDelta / distance;
 			return new Vector3(current.x + d.x * f, current.y + d.y * f, current.z + d.z * f);
 		}
-
-		public override string ToString()
-		{
-			return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z);
-		}
 	}
 
 	[Serializable]

@@ -106,10 +106,9 @@ namespace UnityEngine
 			}
 			if (loads.Count > 0 && loads[0].allowSceneActivation && loads[0].readyFrame <= frameCount)
 			{
-				AsyncOperation operation = loads[0];
+				int sceneIndex = loads[0].sceneIndex;
 				loads.RemoveAt(0);
-				LoadNow(operation.sceneIndex);
-				operation.isDone = true;
+				LoadNow(sceneIndex);
 			}
 		}
 
@@ -365,7 +364,6 @@ namespace UnityEngine
 		internal readonly int readyFrame;
 
 		public bool allowSceneActivation = true;
-		public bool isDone;
 
 		internal AsyncOperation(int sceneIndex, int readyFrame)
 		{

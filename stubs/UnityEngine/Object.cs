@@ -260,40 +260,14 @@ namespace UnityEngine
 			set { gameObject.name = value; }
 		}
 
-		public string tag
-		{
-			get { return gameObject.tag; }
-			set { gameObject.tag = value; }
-		}
-
-		public bool CompareTag(string tag)
-		{
-			return gameObject.CompareTag(tag);
-		}
-
 		public T GetComponent<T>()
 		{
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(string type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			return gameObject.GetComponents<T>();
-		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return gameObject.GetComponentsInChildren<T>();
-		}
-
-		public void GetComponentsInChildren<T>(List<T> results)
-		{
-			gameObject.GetComponentsInChildren(results);
 		}
 	}
 
@@ -312,7 +286,6 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return parentTransform; }
-			set { SetParent(value); }
 		}
 
 		public int childCount
