@@ -23,11 +23,11 @@ public class AdsTests : GameTest
 		GlobalConfigurations.appType = AppType.PAID;
 		ads.ShowAd();
 		GlobalConfigurations.appType = AppType.FREE;
-		GlobalConfiguration.Instance().SetConfiguration(GlobalConfiguration.ConfigurationType.ADS_ENABLED, false);
+		Set(GlobalConfiguration.ConfigurationType.ADS_ENABLED, false);
 		ads.ShowAd();
 		Assert.Equal(0, completed);
 
-		GlobalConfiguration.Instance().SetConfiguration(GlobalConfiguration.ConfigurationType.ADS_ENABLED, true);
+		Set(GlobalConfiguration.ConfigurationType.ADS_ENABLED, true);
 		ads.ShowAd();
 		Assert.Equal(1, completed);
 		Assert.Equal(1, LUserLogic.GetRewarededAdsViewedToday());

@@ -75,17 +75,11 @@ public class GameSceneTests : GameTest
 		Assert.Equal(1, Game.BoardNumberOfMoviments);
 		Assert.True(hintButton.interactable);
 
-		GlobalSetHints(0);
+		Set(pt.quartz.pieces.configurations.GlobalConfiguration.ConfigurationType.HINTS_LEFT, 0);
 		Press("Hint");
 		Settle();
 		Assert.Equal(0, Hints);
 		Assert.Null(Find<PieceGO>(p => p.IsHintEnable()));
-	}
-
-	private static void GlobalSetHints(int hints)
-	{
-		pt.quartz.pieces.configurations.GlobalConfiguration.Instance().SetConfiguration(
-			pt.quartz.pieces.configurations.GlobalConfiguration.ConfigurationType.HINTS_LEFT, hints);
 	}
 
 	[Fact]

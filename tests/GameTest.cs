@@ -51,6 +51,11 @@ public abstract class GameTest
 		get { return LUserLogic.GetIntConfiguration(GlobalConfiguration.ConfigurationType.HINTS_LEFT); }
 	}
 
+	protected static void Set(GlobalConfiguration.ConfigurationType type, object value)
+	{
+		GlobalConfiguration.Instance().SetConfiguration(type, value);
+	}
+
 	protected static void Frames(int count = 1)
 	{
 		for (int i = 0; i < count; i++)

@@ -8,11 +8,6 @@ using Xunit;
 
 public class ProfileTests : GameTest
 {
-	private static void SetHints(int hints)
-	{
-		GlobalConfiguration.Instance().SetConfiguration(GlobalConfiguration.ConfigurationType.HINTS_LEFT, hints);
-	}
-
 	[Fact]
 	public void ANewDeviceCreatesTheLocalUserWhoseProgressIsSavedAndReset()
 	{
@@ -29,11 +24,11 @@ public class ProfileTests : GameTest
 		Assert.Equal(level.GroupLevelNumber, saved.GetProgressOnGroup(level.GroupNumber));
 		Assert.Equal(level.Id, saved.LastLevelWonId);
 
-		SetHints(1);
+		Set(GlobalConfiguration.ConfigurationType.HINTS_LEFT, 1);
 		LUserLogic.ResetProgressStatic();
 		Assert.Empty(LUserLogic.Instance().UserLogged.Levels);
 		Assert.Equal(GlobalConfigurations.INITIAL_HINTS, Hints);
-		SetHints(10);
+		Set(GlobalConfiguration.ConfigurationType.HINTS_LEFT, 10);
 		LUserLogic.ResetProgressStatic();
 		LUserDataAccess.Instance().Load(OwnFile);
 		Assert.Equal(10, LUserDataAccess.Instance().GetFirstUser().GetConfiguration((int)GlobalConfiguration.ConfigurationType.HINTS_LEFT));
@@ -45,7 +40,7 @@ public class ProfileTests : GameTest
 	{
 		Load(Scenes.MAIN);
 		LUserLogic.Instance().ReportLevelWinned(LevelsDataAccess.Levels[0]);
-		SetHints(5);
+		Set(GlobalConfiguration.ConfigurationType.HINTS_LEFT, 5);
 		Assert.True(File.Exists(LUserDataAccess.PATH_EXTERNAL_FREE_APP));
 
 		File.Delete(OwnFile);

@@ -8,11 +8,6 @@ using Xunit;
 
 public class SettingsTests : GameTest
 {
-	private static void Set(GlobalConfiguration.ConfigurationType type, object value)
-	{
-		GlobalConfiguration.Instance().SetConfiguration(type, value);
-	}
-
 	[Fact]
 	public void SetConfigurationStoresTheValueAndCallsThatSettingsListeners()
 	{
