@@ -42,6 +42,10 @@ public class NavigationTests : GameTest
 		Engine.PressKey(KeyCode.Escape);
 		Settle();
 		Assert.Equal(Scenes.LEVELS, Application.loadedLevelName);
+		Assert.False(Application.quitRequested);
+		Engine.PressKey(KeyCode.Escape);
+		Settle();
+		Assert.True(Application.quitRequested);
 	}
 
 	[Fact]

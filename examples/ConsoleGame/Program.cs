@@ -36,9 +36,9 @@ public static class Program
 			screen.WriteLine("> " + string.Join(" ", command));
 			if (!Do(command))
 				screen.WriteLine("(nothing here takes that command)");
+			Settle();
 			if (Application.quitRequested)
 				break;
-			Settle();
 			Show();
 		}
 	}

@@ -44,7 +44,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Destroys every object, kept ones too, and drops whatever is pending.
+		/// Destroys every object, kept ones too, drops whatever is pending and forgets an opened address
+		/// and a quit.
 		/// </summary>
 		public static void Reset()
 		{
@@ -55,6 +56,8 @@ namespace UnityEngine
 			destroys.Clear();
 			invokes.Clear();
 			loadedLevel = -1;
+			Application.openedURL = null;
+			Application.quitRequested = false;
 		}
 
 		/// <summary>
