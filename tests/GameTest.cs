@@ -102,9 +102,14 @@ public abstract class GameTest
 		return Array.Find(UnityEngine.Object.FindObjectsOfType<T>(), match ?? (t => true));
 	}
 
+	/// <summary>
+	/// Clicks the button, as Unity does only while it can be pressed.
+	/// </summary>
 	protected static void Press(string buttonName)
 	{
-		GameObject.Find(buttonName).GetComponent<Button>().onClick.Invoke();
+		Button button = GameObject.Find(buttonName).GetComponent<Button>();
+		if (button.interactable)
+			button.onClick.Invoke();
 	}
 
 	protected static void Tap(int x, int y)

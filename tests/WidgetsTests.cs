@@ -119,7 +119,7 @@ public class WidgetsTests : GameTest
 	}
 
 	[Fact]
-	public void ShareAndRateOffersOpenTheirAddressesMarkTheSettingAndGrantHints()
+	public void ShareAndRateOffersOpenTheirAddressesMarkTheSettingAndGrantHintsOnce()
 	{
 		Play(LevelsDataAccess.Levels[0]);
 		Press("MoreHints");
@@ -129,15 +129,20 @@ public class WidgetsTests : GameTest
 		Assert.Equal("https://twitter.com/intent/tweet?text=I%20am%20playing%20a%20puzzle%20of%20pushing%20pieces!", Application.openedURL);
 		Assert.True(LUserLogic.GetBoolConfiguration(GlobalConfiguration.ConfigurationType.SHARED_TWITTER));
 		Assert.Equal(hints + GlobalConfigurations.HINTS_SHARE_ON_TWITTER, Hints);
+		Press("SHARE_ON_TWITTER");
+		Assert.Equal(hints + GlobalConfigurations.HINTS_SHARE_ON_TWITTER, Hints);
 		Press("RATE_GAME");
 		Assert.Equal("market://details?id=pt.quartz.pieces", Application.openedURL);
 		Assert.True(LUserLogic.GetBoolConfiguration(GlobalConfiguration.ConfigurationType.APP_RATED));
 
+		// Opened again, a taken offer stays off; a user of the paid app who has not rated.
+		Set(GlobalConfiguration.ConfigurationType.APP_RATED, false);
 		GlobalConfigurations.appType = AppType.PAID;
-		Press("MoreHints");
+		Press("WindowsBackground");
 		Settle();
 		Press("MoreHints");
 		Frames();
+		Assert.False(GameObject.Find("SHARE_ON_TWITTER").GetComponent<Button>().interactable);
 		Press("RATE_GAME");
 		Assert.Equal("market://details?id=pt.quartz.piecespaid", Application.openedURL);
 	}

@@ -16,7 +16,7 @@ public static class Program
 	// The display; the game's own writes to standard output go to standard error with its logs.
 	private static System.IO.TextWriter screen;
 
-	private const string HELP = "commands: levels | level N | tap X Y | hint | ad | sound | language | reset | back | quit";
+	private const string HELP = "commands: levels | level N | tap X Y | hint | ad | rate | facebook | twitter | sound | language | reset | back | quit";
 
 	public static void Main()
 	{
@@ -62,6 +62,12 @@ public static class Program
 				return Press("Hint");
 			case "ad":
 				return InWindow("MoreHints", "SEE_ADD");
+			case "rate":
+				return Offer("RATE_GAME");
+			case "facebook":
+				return Offer("SHARE_ON_FACEBOOK");
+			case "twitter":
+				return Offer("SHARE_ON_TWITTER");
 			case "sound":
 				return InWindow("Options", "Sound");
 			case "language":
@@ -92,6 +98,17 @@ public static class Program
 			Engine.RunFrame();
 		}
 		return Press(button);
+	}
+
+	/// <summary>
+	/// Presses an offer of the more-hints window and shows the address that the press opened.
+	/// </summary>
+	private static bool Offer(string offer)
+	{
+		if (!InWindow("MoreHints", offer))
+			return false;
+		screen.WriteLine("opened: " + Application.openedURL);
+		return true;
 	}
 
 	private static bool Press(string name)

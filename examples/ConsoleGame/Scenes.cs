@@ -232,14 +232,17 @@ public static class Scenes
 		store.urlFreeApp = "market://details?id=pt.quartz.pieces";
 		store.urlPaidApp = "market://details?id=pt.quartz.piecespaid";
 		Press(rate, methods.MarkGameAsRated);
+		TakenOnce(rate, GlobalConfiguration.ConfigurationType.APP_RATED);
 
 		Button facebook = Offer(moreHints, GlobalConfigurations.TypeMoreHints.SHARE_ON_FACEBOOK);
 		facebook.gameObject.AddComponent<OpenURL>().url = "https://www.facebook.com/sharer/sharer.php?quote={0}";
 		Press(facebook, methods.MarkSharedOnFacebook);
+		TakenOnce(facebook, GlobalConfiguration.ConfigurationType.SHARED_FACEBOOK);
 
 		Button twitter = Offer(moreHints, GlobalConfigurations.TypeMoreHints.SHARE_ON_TWITTER);
 		twitter.gameObject.AddComponent<OpenURL>().url = "https://twitter.com/intent/tweet?text={0}";
 		Press(twitter, methods.MarkSharedOnTwitter);
+		TakenOnce(twitter, GlobalConfiguration.ConfigurationType.SHARED_TWITTER);
 
 		foreach (Button share in new[] { facebook, twitter })
 			share.gameObject.AddComponent<OpenURLParameterWordKey>().wordsKeys = new[] { WordKey.SHARE_MESSAGE };
@@ -249,6 +252,22 @@ public static class Scenes
 			offer.onClick.AddPersistentListener<int>(moreHints.GiveHints, (int)System.Enum.Parse(typeof(GlobalConfigurations.TypeMoreHints), offer.name));
 		}
 		return window;
+	}
+
+	/// <summary>
+	/// Takes the offer off, its button no longer pressable, once its setting is true: when the
+	/// window opens and when the setting changes.
+	/// </summary>
+	private static void TakenOnce(Button offer, GlobalConfiguration.ConfigurationType taken)
+	{
+		MultipeSourceToChangeSelectableInteractable interactable = offer.gameObject.AddComponent<MultipeSourceToChangeSelectableInteractable>();
+		ConfigurationToAction toAction = offer.gameObject.AddComponent<ConfigurationToAction>();
+		toAction.type = taken;
+		toAction.compareTo = "True";
+		toAction.actionOnTrue.AddPersistentListener<string>(interactable.ChangeInteractableToFalse, "taken");
+		UpdateConfigurationOnChange onChange = offer.gameObject.AddComponent<UpdateConfigurationOnChange>();
+		onChange.types.Add(taken);
+		onChange.updateMethod.AddPersistentListener(toAction.LoadAndApplyConfiguration);
 	}
 
 	/// <summary>
