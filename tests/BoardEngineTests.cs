@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using pt.quartz.pieces.levels;
 using pt.quartz.pieces.motor;
+using pt.quartz.pieces.pieces;
 using pt.quartz.pieces.solutionsearch;
 using Xunit;
 
@@ -73,6 +74,38 @@ public class BoardEngineTests
 		Assert.True(NewGame("12|12-1|12").IsImpossibleToWin());
 		Assert.False(NewGame("12|12-0|12").IsImpossibleToWin());
 		Assert.False(NewGame("1|12-12|12").IsImpossibleToWin());
+		Assert.True(NewGame("12|12|12-12|12|1").IsImpossibleToWin());
+	}
+
+	[Fact]
+	public void TheListsOfABoardWiderThanHighHoldEachOfItsCellsOnce()
+	{
+		Board board = new Board(new Level("test", 1, 1, 1, TutorialType.NONE, "0|12|12-12|12|5"));
+		Assert.Equal(6, new HashSet<string>(board.GetListPieces(true).ConvertAll(p => p.Position.ToString())).Count);
+		Piece[] cells = board.VetorPieces;
+		for (int i = 0; i < cells.Length; i++)
+			Assert.Equal(new Vector(i % 3, i / 3), cells[i].Position);
+		Assert.Equal(3, board.ListPiecesLastLine.Count);
+		Assert.Equal(2, board.GetListPiecesLateralColumns().Count);
+		Assert.Single(new Board(new Level("test", 1, 1, 1, TutorialType.NONE, "0|12|12")).GetListPiecesLateralColumns());
+	}
+
+	private class BoardWithoutEmptySpaces : Board
+	{
+		public BoardWithoutEmptySpaces(Level level) : base(level) { }
+
+		public override Piece getNextPiece(Piece p, DirectionVector direction)
+		{
+			return getPiece(p.Position.sum(direction), false);
+		}
+	}
+
+	[Fact]
+	public void APushedPieceWithNothingAheadMovesLikeAClickedOne()
+	{
+		Board board = new BoardWithoutEmptySpaces(new Level("test", 1, 1, 1, TutorialType.NONE, "5|5|12-12|12|12"));
+		board.clickPiece(new Vector(0, 0));
+		Assert.Equal("12|5|5-12|12|12", board.ToString());
 	}
 
 	[Fact]

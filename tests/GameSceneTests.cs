@@ -39,6 +39,10 @@ public class GameSceneTests : GameTest
 		Level level = new Level("screen", 1, 1, 1, TutorialType.NONE, "12|12|11|12-0|12|0|12-4|12|5|13-0|5|12|14");
 		Play(level);
 		Assert.Equal(EngineCells(), ViewCells());
+		UnityEngine.Vector3 a = Find<PieceGO>(p => p.X == 0 && p.Y == 1).transform.position;
+		UnityEngine.Vector3 b = Find<PieceGO>(p => p.X == 2 && p.Y == 1).transform.position;
+		UnityEngine.Vector3 c = Find<PieceGO>(p => p.X == 0 && p.Y == 3).transform.position;
+		Assert.Equal(a.y - c.y, b.x - a.x); // the cells are square
 		foreach (int[] tap in new[] { new[] { 0, 3 }, new[] { 1, 3 }, new[] { 2, 3 }, new[] { 2, 0 }, new[] { 2, 1 },
 			new[] { 2, 0 }, new[] { 0, 2 }, new[] { 0, 1 }, new[] { 0, 0 } })
 		{

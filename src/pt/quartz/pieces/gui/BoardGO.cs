@@ -71,7 +71,7 @@ namespace pt.quartz.pieces.gui
 		{
 			float boardGODimBase = this.boardGODim;
 			float boardGODimH = boardGODimBase; 
-			float boardGODimW = this.game.BoardWidht;
+			float boardGODimW = boardGODimBase;
 		
 			this.worldBoardPositionMap = new WorldBoardPositionMap (boardGODimH, boardGODimW, this.game.BoardHeight, this.game.BoardWidht, this.yDifference);
 		}

@@ -140,8 +140,8 @@ namespace pt.quartz.pieces.motor
 		public virtual Piece[] VetorPieces {
 			get {
 				Piece[] matrix = new Piece[height * widht];
-				for (int i = 0; i < widht; i++) {
-					for (int j = 0; j < height; j++) {
+				for (int i = 0; i < height; i++) {
+					for (int j = 0; j < widht; j++) {
 						matrix [j + i * widht] = getPiece (new Vector (j, i), true);
 					}
 				}
@@ -154,7 +154,7 @@ namespace pt.quartz.pieces.motor
 			get {
 				List<Piece> list = new List<Piece> ();
 				int i = height - 1;
-				for (int j = 0; j < height; j++) {
+				for (int j = 0; j < widht; j++) {
 					Piece p = getPiece (new Vector (j, i), true);
 					if (p != null) {
 						list.Add (p);
@@ -167,8 +167,8 @@ namespace pt.quartz.pieces.motor
 		public virtual List<Piece> GetListPiecesLateralColumns ()
 		{
 			List<Piece> list = new List<Piece> ();
-			for (int i = 0; i < height; i += height - 1) {
-				for (int j = 0; j < widht; j++) {
+			for (int i = 0; i < widht; i += Math.Max (widht - 1, 1)) {
+				for (int j = 0; j < height; j++) {
 					Piece p = getPiece (new Vector (i, j), false);
 					if (p != null) {
 						list.Add (p);
@@ -182,8 +182,8 @@ namespace pt.quartz.pieces.motor
 		public virtual List<Piece> GetListPieces (bool returnEmptySpaces)
 		{
 			List<Piece> list = new List<Piece> ();
-			for (int i = 0; i < widht; i++) {
-				for (int j = 0; j < height; j++) {
+			for (int i = 0; i < height; i++) {
+				for (int j = 0; j < widht; j++) {
 					Piece p = getPiece (new Vector (j, i), returnEmptySpaces);
 					if (p != null) {
 						list.Add (p);

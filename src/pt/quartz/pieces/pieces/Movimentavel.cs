@@ -102,10 +102,17 @@ namespace pt.quartz.pieces.pieces
 		/// </summary>
 		public override Actions getActionsPerColision(Actions actions, Movimentavel m, DirectionVector directionMovement)
         {
-			// Assumes a piece always lies ahead; a null result here would throw.
+			// Nothing ahead counts as free, as for a clicked piece.
 			Piece piece = getNextPiece(this, directionMovement);
 
-			piece.getActionsPerColision(actions, this, directionMovement);
+			if (piece == null)
+			{
+				actions.AddLast(new Movement(this, directionMovement));
+			}
+			else
+			{
+				piece.getActionsPerColision(actions, this, directionMovement);
+			}
 
 			if (!actions.Canceled)
 			{
