@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using pt.quartz.pieces.configurations;
 using pt.quartz.pieces.control;
 using pt.quartz.pieces.levels;
@@ -33,6 +36,33 @@ public class ProfileTests : GameTest
 		LUserDataAccess.Instance().Load(OwnFile);
 		Assert.Equal(10, LUserDataAccess.Instance().GetFirstUser().GetConfiguration((int)GlobalConfiguration.ConfigurationType.HINTS_LEFT));
 		Assert.Equal(0, LUserDataAccess.Instance().GetFirstUser().GetProgressTotal());
+	}
+
+	[Serializable]
+	private class NotAUser
+	{
+		public static bool built;
+
+		[OnDeserializing]
+		private void Built(StreamingContext context)
+		{
+			built = true;
+		}
+	}
+
+	[Fact]
+	public void AnUnreadableSaveIsKeptAsideAndNothingElseInItIsBuilt()
+	{
+		MemoryStream other = new MemoryStream();
+		new BinaryFormatter().Serialize(other, new NotAUser());
+		Directory.CreateDirectory(Path.GetDirectoryName(OwnFile));
+		File.WriteAllBytes(OwnFile, other.ToArray());
+
+		LUserDataAccess.Instance().Load(OwnFile);
+		Load(Scenes.MAIN);
+		Assert.False(NotAUser.built);
+		Assert.Equal(other.ToArray(), File.ReadAllBytes(OwnFile + ".bak"));
+		Assert.Equal(GlobalConfigurations.INITIAL_HINTS, Hints);
 	}
 
 	[Fact]

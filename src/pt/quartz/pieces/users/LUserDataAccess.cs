@@ -88,7 +88,7 @@ namespace pt.quartz.pieces.users{
 			
 			try{
 				BinaryFormatter bf = new BinaryFormatter();
-				FileStream file = File.Create (path);
+				using FileStream file = File.Create (path);
 				
 				UsersSerializable data = new UsersSerializable();
 
@@ -116,7 +116,8 @@ namespace pt.quartz.pieces.users{
 
 				if(File.Exists(path)){
 					BinaryFormatter bf = new BinaryFormatter();
-					FileStream file = File.Open (path, FileMode.Open);
+					bf.Binder = new UsersSerializationBinder();
+					using FileStream file = File.OpenRead (path);
 					UsersSerializable data = (UsersSerializable)bf.Deserialize(file);
 					file.Close();
 
@@ -132,6 +133,10 @@ namespace pt.quartz.pieces.users{
 				UnityEngine.Debug.Log ("Error on Migrate Free to Paid: ");
 				UnityEngine.Debug.Log(ex.ToString());
 				UnityEngine.Debug.Log(ex.StackTrace);
+				// The next save writes over the unreadable file, so a copy keeps it.
+				if(File.Exists(path)){
+					File.Copy(path, path + ".bak", true);
+				}
 			}
 			return false;
 		}	
@@ -140,7 +145,7 @@ namespace pt.quartz.pieces.users{
 			//Try AndroidJava
 			usersDictionary = new Dictionary<int, LUserSerializable>();
 			idAutoIncrement = 0;
-			Stream stream = PersistentAndroidJava.LoadAndroidJava(dir,filename);
+			using Stream stream = PersistentAndroidJava.LoadAndroidJava(dir,filename);
 
 			if(stream == null){
 				UnityEngine.Debug.Log("LoadAndroidJava returns null");
@@ -148,6 +153,7 @@ namespace pt.quartz.pieces.users{
 			}
 
 			BinaryFormatter bf = new BinaryFormatter();
+			bf.Binder = new UsersSerializationBinder();
 			UsersSerializable data = (UsersSerializable)bf.Deserialize(stream);
 			stream.Close();
 			

@@ -9,7 +9,7 @@ namespace pt.quartz.pieces.users{
 
 		public static byte[] ReadFully(string path)
 		{
-			FileStream fs =  System.IO.File.Open (path, FileMode.Open);
+			FileStream fs =  System.IO.File.OpenRead (path);
 			
 			byte[] buffer = new byte[16*1024];
 			using (MemoryStream ms = new MemoryStream())
@@ -40,17 +40,17 @@ namespace pt.quartz.pieces.users{
 				AndroidJavaClass playerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 				AndroidJavaObject activity = playerClass.GetStatic<AndroidJavaObject>("currentActivity");
 
-				int MODE_WORLD_READABLE = activity.GetStatic<int>("MODE_WORLD_READABLE");
-				AndroidJavaObject filestream = activity.Call<AndroidJavaObject>("openFileOutput", filename, MODE_WORLD_READABLE);
+				int MODE_PRIVATE = activity.GetStatic<int>("MODE_PRIVATE");
+				AndroidJavaObject filestream = activity.Call<AndroidJavaObject>("openFileOutput", filename, MODE_PRIVATE);
 
 				
 				filestream.Call("write",data);
 				filestream.Call("close");
 				
-				UnityEngine.Debug.Log ("Saved with permission MODE_WORLD_READABLE!");
+				UnityEngine.Debug.Log ("Saved with permission MODE_PRIVATE!");
 				
 			}catch(Exception ex){
-				UnityEngine.Debug.Log ("Not Saved with permission MODE_WORLD_READABLE! Exeception: ");
+				UnityEngine.Debug.Log ("Not Saved with permission MODE_PRIVATE! Exeception: ");
 				UnityEngine.Debug.Log(ex.ToString());
 				UnityEngine.Debug.Log(ex.StackTrace);
 			}
