@@ -15,7 +15,7 @@ public class PassLevels : MonoBehaviour {
 
 		Debug.Log ("Progress:" + groupNumber);
 
-		for (int i = groupNumber; i < groupNumber + levels; i++) {
+		for (int i = groupNumber; i < groupNumber + levels && i < allLevels.Count; i++) {
 			Level l = allLevels[i];
 			LUserLogic.Instance ().ReportLevelWinned (l.Id, l.GroupNumber, l.LevelNumber, l.GroupLevelNumber);
 

@@ -20,6 +20,9 @@ public class WindowsTests : GameTest
 		Assert.NotNull(Find<WindowsBackground>());
 		Assert.Equal(WindowsID.WON, Find<WindowController>().windowsID);
 		Assert.False(hint.interactable);
+		windows.ExchangeWindow(WindowsID.OPTIONS); // not a window of this scene
+		Settle();
+		Assert.Equal(WindowsID.WON, Find<WindowController>().windowsID);
 
 		windows.ExchangeWindow((int)WindowsID.MORE_HINTS);
 		Settle();

@@ -15,7 +15,7 @@ namespace pt.quartz.utils{
 			foreach(KeyValuePair<object, F> kvp in dic)
 			{
 				
-				T t = Convert.ChangeType(kvp.Value, typeof(T)) as T;
+				T t = (object)kvp.Value as T;
 				list.Add(t);
 			}
 
@@ -30,7 +30,7 @@ namespace pt.quartz.utils{
 			Dictionary<object, T> dictionary = new Dictionary<object, T>();
 			
 			foreach(F info in list){
-				T t = Convert.ChangeType(info, typeof(T)) as T;
+				T t = (object)info as T;
 				
 				object value = IEnumerableSearch.GetFieldValue(info,propKey);
 				dictionary.Add(value, t);

@@ -24,6 +24,9 @@ namespace pt.quartz.pieces.solutionsearch{
 		
 		// Update is called once per frame
 		void Update () {
+			if(levels == null){
+				return;
+			}
 			if(index < levels.Count){
 
 				ExecuteLevel(levels[index]);

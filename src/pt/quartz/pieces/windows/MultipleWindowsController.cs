@@ -43,7 +43,7 @@ namespace pt.quartz.pieces.windows {
 		public void ExchangeWindow(WindowsID id) { 		
 			if (atualWindows != null && atualWindows.windowsID.Equals (id)) {
 				CloseWindow ();
-			} else if (atualWindows != null) {
+			} else if (atualWindows != null && WindowsIDGameObject.GetWindowsIDGameObjectByWindowsID (id, this.prefabs) != null) {
 				// Passing true for exchange keeps the background visible and onNoWindowsShow
 				// silent for the window that replaces this one.
 				CloseWindow (true, false);
